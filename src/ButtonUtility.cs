@@ -15,6 +15,8 @@ public class ButtonUtility : MonoBehaviour
 		private bool yaComprado = false;
 		public GameObject palometa;
 
+		private bool pausa = false;
+
 		private AudioSource src;
 		private AudioSource srcClickButton;
 
@@ -215,7 +217,21 @@ public class ButtonUtility : MonoBehaviour
 						Application.LoadLevel ("6Stage");
 
 						mostrarAnuncioSiAplica();
-				} 
+				} else if (this.gameObject.name == "BotonPlay") {
+
+						NotificationCenter.DefaultCenter().PostNotification(this, "PersonajeEmpiezaJugar");
+						GameObject.Find ("MenuPlay").SendMessage ("moveOutScreen");
+						EstadoJuego.estadoJuego.isPlayingBird = true;
+
+				} else if (this.gameObject.name == "BotonPausa") {
+
+						pausa = !pausa;
+						NotificationCenter.DefaultCenter().PostNotification(this, "pauseGame", pausa);
+
+				} else if (indexBird > 0) {
+
+						comprarBird ();
+				}
 
 				//sound sound
 				srcClickButton.Play ();
