@@ -38,6 +38,7 @@ public class ControllerStage3 : MonoBehaviour {
 		textWon.text = "00";
 
 		NotificationCenter.DefaultCenter ().AddObserver (this, "clickpollitoCorrecto");
+		GameObject.Find ("pollitos").SendMessage ("moveInScreen");
 
 		// Invoked rather than called, so that every chick has taken its shape in its own Start.
 		Invoke ("setearNuevoColorLetrero", 0);

@@ -69,7 +69,7 @@ public class StageTests : SceneTest
     public void ShapesLessonWinsOnTheChickWithTheSignsShapeUntilTheEndScreen()
     {
         MainCamera();
-        MenuSeleccion pollitos = Panel("pollitos", new Vector3(0, 0, 0), new Vector3(0, -10, 0));
+        MenuSeleccion pollitos = Panel("pollitos", new Vector3(0, -10, 0), new Vector3(0, 0, 0));
         GameObject star = Prefab("Star", typeof(Rigidbody2D));
         PollitoFigura[] chicks = Enumerable.Range(0, 3).Select(i =>
         {
@@ -90,6 +90,7 @@ public class StageTests : SceneTest
         barra.transform.localScale = new Vector3(0, 1, 1);
         MenuSeleccion fin = Panel("pantallaFin", new Vector3(10, 0, 0), new Vector3(0, 0, 5));
         Host.Run(0.1f);
+        Assert.Equal(new Vector3(0, 0, -1), pollitos.transform.position);
 
         PollitoFigura Matching() => chicks.First(c => c.figuraPollito == LetreroFigura.figuraJuego);
         Assert.Equal("Stage/3Stage/sprits/" + LetreroFigura.figuraJuego, controller.letrero.GetComponent<SpriteRenderer>().sprite.name);
@@ -100,7 +101,10 @@ public class StageTests : SceneTest
         winner.SendMessage("OnMouseDown");
         Assert.Equal("1", controller.textWon.text);
         Assert.All(chicks, c => Assert.Equal(c == winner, c.GetComponent<Renderer>().enabled));
-        Host.Run(7);
+        Host.Run(3.5f);
+        Assert.Equal(new Vector3(0, -10, 0), pollitos.transform.position);
+        Host.Run(4);
+        Assert.Equal(new Vector3(0, 0, -1), pollitos.transform.position);
         Assert.All(chicks, c => Assert.True(c.GetComponent<Renderer>().enabled && c.transform.GetChild(0).GetComponent<Renderer>().enabled));
 
         winner = Matching();
