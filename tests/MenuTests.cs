@@ -1,4 +1,3 @@
-using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -100,7 +99,6 @@ public class MenuTests : SceneTest
     [Fact]
     public void ShopBuysABirdWithEnoughCoinsAndNeverChargesForItAgain()
     {
-        Application.persistentDataPath = Directory.CreateTempSubdirectory().FullName;
         Make("Estado", typeof(EstadoJuego));
         EstadoJuego.estadoJuego.monedasGanadas = 30;
         PantallaBuy screen = Make("PantallaBuy").AddComponent<PantallaBuy>();

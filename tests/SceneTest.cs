@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -8,12 +9,16 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// Each test starts from an empty scene with the clock at zero, and builds the objects its scene
-/// would hold.
+/// Each test starts from an empty scene with the clock at zero and no saved state, and builds the
+/// objects its scene would hold.
 /// </summary>
 public abstract class SceneTest
 {
-    protected SceneTest() => Host.Reset();
+    protected SceneTest()
+    {
+        Host.Reset();
+        Application.persistentDataPath = Directory.CreateTempSubdirectory().FullName;
+    }
 
     protected static GameObject Make(string name, params Type[] components)
     {

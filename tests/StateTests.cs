@@ -1,12 +1,9 @@
 using System.Collections.Generic;
-using System.IO;
 using UnityEngine;
 using Xunit;
 
 public class StateTests : SceneTest
 {
-    public StateTests() => Application.persistentDataPath = Directory.CreateTempSubdirectory().FullName;
-
     [Fact]
     public void LoadingScreenReadsTheSavedStateAndRequestsLevel1AfterASecond()
     {
