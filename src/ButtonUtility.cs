@@ -98,8 +98,9 @@ public class ButtonUtility : MonoBehaviour
 				transform.localScale += new Vector3 (-desiredScale, -desiredScale, 0);
 			
 				// A press held longer than fadeDelayInterval (1 s) is dropped as a cancel.
-				// OnMouseUp fires even if released off the button.
-				if (Time.time - buttonPressTime <= fadeDelayInterval) {
+				// OnMouseUp fires even if released off the button, so a press dragged off it is
+				// dropped too.
+				if (Time.time - buttonPressTime <= fadeDelayInterval && !imBeingDragged) {
 
 						//evento que se llama cuando se da click a cualquier boton
 									
@@ -108,6 +109,16 @@ public class ButtonUtility : MonoBehaviour
 				}
 		}
 	
+	
+		void OnMouseExit ()
+		{
+				imBeingDragged = true;
+		}
+
+		void OnMouseEnter ()
+		{
+				imBeingDragged = false;
+		}
 	
 		void OnMouseDownOther ()
 		{

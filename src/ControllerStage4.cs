@@ -87,7 +87,6 @@ public class ControllerStage4 : MonoBehaviour {
         Destroy(pollitoLetreroCreado);
 
         countMatch++;
-        // Also checked in generarNewParty, so the end screen can be moved in more than once.
         countParty++;
         comprobarJuegoDebeTerminar();
 
@@ -98,6 +97,10 @@ public class ControllerStage4 : MonoBehaviour {
 
     void generarNewParty()
     {
+        // Once the last item is matched the game has ended: no new round, and the bar stays.
+        if (countParty >= GeneradorStage4.cantLetrasNumerosParaJugar)
+            return;
+
         GameObject.Find("BarraProgreso").SendMessage("aumentar");
         comprobarJuegoDebeTerminar();
         GameObject.Find("Generador").SendMessage("GenerarNewParty");

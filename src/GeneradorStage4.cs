@@ -190,9 +190,9 @@ public class GeneradorStage4 : MonoBehaviour {
     {
         for (int i = arr.Count - 1; i > 0; i--)
         {
-            // Range(0, i) excludes i, so an element never stays in place; this is not a uniform
-            // shuffle.
-            int swapIndex = Random.Range(0, i);
+            // Range(0, i + 1) takes i too, so an element may stay in place, as a uniform shuffle
+            // needs.
+            int swapIndex = Random.Range(0, i + 1);
 
             T temp = arr[i];
             arr[i] = arr[swapIndex];
@@ -203,10 +203,10 @@ public class GeneradorStage4 : MonoBehaviour {
 
     public static void ShuffleArray<T>(T[] arr)
     {
-        // At i = 0 Range(0, 0) returns 0, a no-op swap.
+        // At i = 0 Range(0, 1) returns 0, a no-op swap.
         for (int i = arr.Length - 1; i >= 0; i--)
         {
-            int swapIndex = Random.Range(0, i);
+            int swapIndex = Random.Range(0, i + 1);
 
             T temp = arr[i];
             arr[i] = arr[swapIndex];

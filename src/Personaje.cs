@@ -115,9 +115,9 @@ public class Personaje : MonoBehaviour {
 		} else if (GetComponent<Rigidbody2D> ().velocity.y > 0) {
 			transform.rotation = Quaternion.Euler (0, anguloY, 0);
 		} else {
-			// When dead and falling, the nose turns down: falling at 1.5 gives 45°, and 3 or more
-			// gives 90°.
-			float anguloZ = Mathf.Lerp (0, 90, -GetComponent<Rigidbody2D> ().velocity.y / 3);
+			// When dead and falling, the nose turns down: falling at 1.5 gives -45°, and 3 or more
+			// gives -90°.
+			float anguloZ = Mathf.Lerp (0, -90, -GetComponent<Rigidbody2D> ().velocity.y / 3);
 			transform.rotation = Quaternion.Euler (0, anguloY, anguloZ);
 		}
 	}

@@ -72,13 +72,14 @@ public class PollitoFigura : MonoBehaviour
         spriteArray[3] = Resources.Load("Stage/1Stage/sprits/Pollito" + colorPollito.ToString() + "SemiAgachado", typeof(Sprite)) as Sprite;
 
         srchild.sprite = Resources.Load("Stage/3Stage/sprits/" + figuraPollito.ToString() + "", typeof(Sprite)) as Sprite;
-        // Each call adds one more AudioSource, so every reroll grows the component list.
+        // The shape's AudioSource is added once and takes the new clip on each reroll.
         setearSoundFigura();
     }
 
     void setearSoundFigura()
     {
-        srcSoundFigura = gameObject.AddComponent<AudioSource>();
+        if (srcSoundFigura == null)
+            srcSoundFigura = gameObject.AddComponent<AudioSource>();
         
         AudioClip _clipShapes = Resources.Load("sound/Shapes/" + figuraPollito.ToString(), typeof(AudioClip)) as AudioClip;
         srcSoundFigura.clip = _clipShapes;
@@ -112,16 +113,16 @@ public class PollitoFigura : MonoBehaviour
 
     void jumpRamdon()
     {
-        // Skipping while airborne avoids doubling the jump; the reschedule below is also skipped,
-        // so the random jumps stop until something else calls this again.
+        // Int Range(2, 5) yields 2, 3 or 4 seconds between jumps; the next one is scheduled even
+        // when this one is skipped.
+        Invoke("jumpRamdon", Random.Range(2, 5));
+
+        // Skipping while airborne avoids doubling the jump.
         if (jumping)
             return;
 
         jumping = true;
         rb.velocity = new Vector2(rb.velocity.x, 5); ;
-
-        // Int Range(2, 5) yields 2, 3 or 4 seconds between jumps.
-        Invoke("jumpRamdon", Random.Range(2, 5));
     }
 
     void OnCollisionEnter2D(Collision2D coll)
@@ -137,6 +138,10 @@ public class PollitoFigura : MonoBehaviour
 
     void OnMouseDown()
     {
+        // A chick hidden by another's win keeps its collider, but takes no tap until it shows again.
+        if (!sr.enabled)
+            return;
+
         jumping = true;
 
         srcSoundJump.Play();

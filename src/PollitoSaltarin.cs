@@ -112,17 +112,16 @@ public class PollitoSaltarin : MonoBehaviour {
 	
 	void jumpRamdon()
 	{
-		// Returning here also skips the reschedule below, so the timed jumps stop once a call
-		// finds the chick airborne.
+		// Next automatic jump in 2 to 4 whole seconds, scheduled even when the chick is airborne
+		// and this one is skipped.
+		Invoke ("jumpRamdon", Random.Range(2,5));
+
 		if (jumping)
 						return;
 		
 		jumping = true;
 		
 		rb.velocity = new Vector2 (rb.velocity.x, fuerzaJump);
-		
-		// Next automatic jump in 2 to 4 whole seconds.
-		Invoke ("jumpRamdon", Random.Range(2,5));
 	}
 	
 	

@@ -101,6 +101,12 @@ public class StageTests : SceneTest
         winner.SendMessage("OnMouseDown");
         Assert.Equal("1", controller.textWon.text);
         Assert.All(chicks, c => Assert.Equal(c == winner, c.GetComponent<Renderer>().enabled));
+        PollitoFigura hidden = chicks.First(c => c != winner);
+        ControllerStage3.FiguraJuego rerolled = hidden.figuraPollito;
+        hidden.figuraPollito = LetreroFigura.figuraJuego;
+        hidden.SendMessage("OnMouseDown");
+        Assert.Equal("1", controller.textWon.text);
+        hidden.figuraPollito = rerolled;
         Host.Run(3.5f);
         Assert.Equal(new Vector3(0, -10, 0), pollitos.transform.position);
         Host.Run(4);
