@@ -31,11 +31,9 @@ public class ButtonUtility : MonoBehaviour
 				src = gameObject.AddComponent<AudioSource> ();
 				srcClickButton = gameObject.AddComponent<AudioSource> ();
 		
-				AudioClip sonidoButton = Resources.Load ("sound/SonidoCompraPajaros", typeof(AudioClip)) as AudioClip;		
-				src.clip = sonidoButton;
+				src.clip = Resources.Load ("sound/SonidoCompraPajaros", typeof(AudioClip)) as AudioClip;
 		
-				AudioClip sonidoClickButtons = Resources.Load ("sound/SonidoClickBotones", typeof(AudioClip)) as AudioClip;		
-				srcClickButton.clip = sonidoClickButtons;
+				srcClickButton.clip = Resources.Load ("sound/SonidoClickBotones", typeof(AudioClip)) as AudioClip;
 
 				// palometa must be assigned on any shop button with indexBird above 0.
 				if (indexBird > 0) {

@@ -49,7 +49,7 @@ public class ControllerStage4 : MonoBehaviour {
     void moverLetraNumero()
     {
         // Once all children have come in, only rounds are generated, with no new item.
-        if (x > parentLetrasNumeros.gameObject.transform.childCount)
+        if (x > parentLetrasNumeros.transform.childCount)
         {
             generarNewParty();
             return;
@@ -57,18 +57,18 @@ public class ControllerStage4 : MonoBehaviour {
 
         for (int i = 0; i < x; i++)
         {           
-            parentLetrasNumeros.gameObject.transform.GetChild(i).SendMessage("moveInScreen");            
+            parentLetrasNumeros.transform.GetChild(i).SendMessage("moveInScreen");            
         }
 
         // Items renamed "_Off" are not played, so the next one follows after 2 seconds without a
         // sign.
-        if (parentLetrasNumeros.gameObject.transform.GetChild(x - 1).name.Contains("Off"))
+        if (parentLetrasNumeros.transform.GetChild(x - 1).name.Contains("Off"))
         {
             Invoke("moverLetraNumero", 2);
         }
         else
         {
-            nameLetraNumeroActual = parentLetrasNumeros.gameObject.transform.GetChild(x - 1).name;
+            nameLetraNumeroActual = parentLetrasNumeros.transform.GetChild(x - 1).name;
 
             Vector3 posicionPollitoLetrero = new Vector3(trianguloTargetPollitoLetrero.transform.position.x, trianguloTargetPollitoLetrero.transform.position.y - 1, trianguloTargetPollitoLetrero.transform.position.z);
             pollitoLetreroCreado = (GameObject)Instantiate(pollitoLetrero, posicionPollitoLetrero, Quaternion.identity);

@@ -35,14 +35,12 @@ public class DragTransform4 : MonoBehaviour
         positionOriginal = transform.position;
 
         srcSoundStars = gameObject.AddComponent<AudioSource>();
-        AudioClip _clip = Resources.Load("sound/Estrellas2", typeof(AudioClip)) as AudioClip;
-        srcSoundStars.clip = _clip;
+        srcSoundStars.clip = Resources.Load("sound/Estrellas2", typeof(AudioClip)) as AudioClip;
 
         srcSoundLetra = gameObject.AddComponent<AudioSource>();
         // The clip path is the prefab name without "(Clone)", so prefab names must match sound
         // asset names.
-        AudioClip _clip2 =  Resources.Load("sound/ABC_Numeros/" + gameObject.name.Replace("(Clone)", ""), typeof(AudioClip)) as AudioClip;
-        srcSoundLetra.clip = _clip2;
+        srcSoundLetra.clip = Resources.Load("sound/ABC_Numeros/" + gameObject.name.Replace("(Clone)", ""), typeof(AudioClip)) as AudioClip;
 
 
     }
@@ -79,7 +77,7 @@ public class DragTransform4 : MonoBehaviour
 
         if (!objectOver)
         {
-            transform.localScale += new Vector3(-desiredScale, -desiredScale, 0); ;
+            transform.localScale += new Vector3(-desiredScale, -desiredScale, 0);
         }
         else
         {

@@ -26,8 +26,7 @@ public class GameControllerState6 : MonoBehaviour {
         textTotalFin.text = cantAJugar + "";
 
         srcSoundStars = gameObject.AddComponent<AudioSource>();
-        AudioClip _clip = Resources.Load("sound/Estrellas2", typeof(AudioClip)) as AudioClip;
-        srcSoundStars.clip = _clip;
+        srcSoundStars.clip = Resources.Load("sound/Estrellas2", typeof(AudioClip)) as AudioClip;
 
         // The tap hint is removed after 8 seconds whether or not the player has tapped.
         Invoke("destroyTap", 8);
@@ -40,7 +39,7 @@ public class GameControllerState6 : MonoBehaviour {
 
     void destroyTap()
     {
-        Destroy(GameObject.Find("Tap").gameObject);
+        Destroy(GameObject.Find("Tap"));
     }
 
     void agregarPunto()

@@ -48,7 +48,7 @@ public class GeneradorStage4 : MonoBehaviour {
             if (cant < 3)
             {
                 // Int Range(0, 2) gives 0 or 1, a 50% pick.
-                dados = Random.Range(0, 2) == 0 ? true : false;
+                dados = Random.Range(0, 2) == 0;
             }
             else
             {
@@ -98,7 +98,7 @@ public class GeneradorStage4 : MonoBehaviour {
     {
         for (int i = 0; i < objFiguras.Length; i++)
         {
-            GameObject figura = (GameObject)Instantiate(objFiguras[i], new Vector3(transform.position.x, transform.position.y, transform.position.z), Quaternion.identity);
+            GameObject figura = (GameObject)Instantiate(objFiguras[i], transform.position, Quaternion.identity);
 
             figura.SendMessage("removeScriptDrag");
             figura.SendMessage("removeScript");

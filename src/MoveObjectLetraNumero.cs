@@ -24,8 +24,7 @@ public class MoveObjectLetraNumero : MonoBehaviour {
         srcSoundLetra = gameObject.AddComponent<AudioSource>();
 
         // Strips "(Clone)_Off" so skipped items find the same clip as played ones.
-        AudioClip _clip2 = Resources.Load("sound/ABC_Numeros/" + gameObject.name.Replace("(Clone)_Off", ""), typeof(AudioClip)) as AudioClip;
-        srcSoundLetra.clip = _clip2;
+        srcSoundLetra.clip = Resources.Load("sound/ABC_Numeros/" + gameObject.name.Replace("(Clone)_Off", ""), typeof(AudioClip)) as AudioClip;
     }
 	
 	// Update is called once per frame

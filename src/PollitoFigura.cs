@@ -25,12 +25,10 @@ public class PollitoFigura : MonoBehaviour
     void Start()
     {
         srcSoundStars = gameObject.AddComponent<AudioSource>();
-        AudioClip _clipStars = Resources.Load("sound/Estrellas2", typeof(AudioClip)) as AudioClip;
-        srcSoundStars.clip = _clipStars;
+        srcSoundStars.clip = Resources.Load("sound/Estrellas2", typeof(AudioClip)) as AudioClip;
 
         srcSoundJump = gameObject.AddComponent<AudioSource>();
-        AudioClip _clip = Resources.Load("sound/Jump1", typeof(AudioClip)) as AudioClip;
-        srcSoundJump.clip = _clip;
+        srcSoundJump.clip = Resources.Load("sound/Jump1", typeof(AudioClip)) as AudioClip;
 
 
         // Color and shape come from the controller by slot position, so each chick needs a
@@ -71,7 +69,7 @@ public class PollitoFigura : MonoBehaviour
         spriteArray[2] = Resources.Load("Stage/1Stage/sprits/Pollito" + colorPollito.ToString() + "Agachado", typeof(Sprite)) as Sprite;
         spriteArray[3] = Resources.Load("Stage/1Stage/sprits/Pollito" + colorPollito.ToString() + "SemiAgachado", typeof(Sprite)) as Sprite;
 
-        srchild.sprite = Resources.Load("Stage/3Stage/sprits/" + figuraPollito.ToString() + "", typeof(Sprite)) as Sprite;
+        srchild.sprite = Resources.Load("Stage/3Stage/sprits/" + figuraPollito.ToString(), typeof(Sprite)) as Sprite;
         // The shape's AudioSource is added once and takes the new clip on each reroll.
         setearSoundFigura();
     }
@@ -81,8 +79,7 @@ public class PollitoFigura : MonoBehaviour
         if (srcSoundFigura == null)
             srcSoundFigura = gameObject.AddComponent<AudioSource>();
         
-        AudioClip _clipShapes = Resources.Load("sound/Shapes/" + figuraPollito.ToString(), typeof(AudioClip)) as AudioClip;
-        srcSoundFigura.clip = _clipShapes;
+        srcSoundFigura.clip = Resources.Load("sound/Shapes/" + figuraPollito.ToString(), typeof(AudioClip)) as AudioClip;
     }
     // Update is called once per frame
     void Update()
@@ -122,7 +119,7 @@ public class PollitoFigura : MonoBehaviour
             return;
 
         jumping = true;
-        rb.velocity = new Vector2(rb.velocity.x, 5); ;
+        rb.velocity = new Vector2(rb.velocity.x, 5);
     }
 
     void OnCollisionEnter2D(Collision2D coll)

@@ -36,15 +36,13 @@ public class PollitoSaltarin : MonoBehaviour {
 
 
 		srcSoundStars = gameObject.AddComponent<AudioSource>();			
-		AudioClip soundCorrect =Resources.Load ("sound/Estrellas2", typeof(AudioClip)) as AudioClip;		
-		srcSoundStars.clip = soundCorrect;
+		srcSoundStars.clip = Resources.Load ("sound/Estrellas2", typeof(AudioClip)) as AudioClip;
 
 
 
 		//sonido de jump
 		srcSoundJump = gameObject.AddComponent<AudioSource>();			
-		AudioClip soundJump =Resources.Load ("sound/Jump1", typeof(AudioClip)) as AudioClip;		
-		srcSoundJump.clip = soundJump;
+		srcSoundJump.clip = Resources.Load ("sound/Jump1", typeof(AudioClip)) as AudioClip;
 
 
 		// Integer Random.Range excludes the max, so this picks one of the first six ColorJuego

@@ -71,8 +71,6 @@ namespace UnityEngine
 
         public Transform transform { get; private set; }
 
-        public GameObject gameObject => this;
-
         public GameObject(string name) : this(name, true) { }
 
         GameObject(string name, bool inScene)
