@@ -47,18 +47,14 @@ public class MusicaStage : MonoBehaviour {
 		};
 		
 		srcSoundMusicaStage = gameObject.AddComponent<AudioSource> ();
-		// The int overload of Random.Range excludes the upper bound, so 0..4 covers all five
-		// entries; the bound must change with the array. "wang_rong-chick_chik" is listed twice,
-		// so it is picked twice as often.
-		AudioClip myClip = Resources.Load ("sound/"+songsStage[Random.Range(0,5)], typeof(AudioClip))as AudioClip;
-		srcSoundMusicaStage.clip = myClip;
+		// The int overload of Random.Range excludes the upper bound, so every entry can be
+		// picked. "wang_rong-chick_chik" is listed twice, so it is picked twice as often.
+		srcSoundMusicaStage.clip = Resources.Load ("sound/"+songsStage[Random.Range(0,songsStage.Length)], typeof(AudioClip))as AudioClip;
 		
 		//sonido de fin de stage
 		srcSoundFinStage = gameObject.AddComponent<AudioSource> ();
-		// Same 0..4 bound as the song list; the phrases are loaded from the "sound/frases/"
-		// subfolder.
-		AudioClip clipFinStage = Resources.Load ("sound/frases/"+songsFinStage[Random.Range(0,5)], typeof(AudioClip))as AudioClip;
-		srcSoundFinStage.clip = clipFinStage;
+		// Any of the phrases, loaded from the "sound/frases/" subfolder.
+		srcSoundFinStage.clip = Resources.Load ("sound/frases/"+songsFinStage[Random.Range(0,songsFinStage.Length)], typeof(AudioClip))as AudioClip;
 		
 		
 		srcSoundMusicaStage.loop = true;
@@ -68,8 +64,7 @@ public class MusicaStage : MonoBehaviour {
 		// The spoken intro only plays in the scene named "mainScene".
 		if (Application.loadedLevelName.Equals ("mainScene")) {	
 			srcSoundLearningwithbabychickens = gameObject.AddComponent<AudioSource> ();
-			AudioClip learningwithbabychickens = Resources.Load ("sound/frases/learningwithbabychickens", typeof(AudioClip))as AudioClip;
-			srcSoundLearningwithbabychickens.clip = learningwithbabychickens;
+			srcSoundLearningwithbabychickens.clip = Resources.Load ("sound/frases/learningwithbabychickens", typeof(AudioClip))as AudioClip;
 			srcSoundLearningwithbabychickens.Play ();
 		}
 		
