@@ -56,7 +56,7 @@ public class ButtonUtility : MonoBehaviour
 				}
 		}
 
-		float buttonPressTime = 0.0f, fadeDelayInterval = 1.0f;
+		float buttonPressTime = 0.0f, maxPressInterval = 1.0f;
 		bool imBeingDragged = false;
 	
 		private static void mostrarAnuncioSiAplica ()
@@ -95,10 +95,10 @@ public class ButtonUtility : MonoBehaviour
 		      
 				transform.localScale += new Vector3 (-desiredScale, -desiredScale, 0);
 			
-				// A press held longer than fadeDelayInterval (1 s) is dropped as a cancel.
+				// A press held longer than maxPressInterval (1 s) is dropped as a cancel.
 				// OnMouseUp fires even if released off the button, so a press dragged off it is
 				// dropped too.
-				if (Time.time - buttonPressTime <= fadeDelayInterval && !imBeingDragged) {
+				if (Time.time - buttonPressTime <= maxPressInterval && !imBeingDragged) {
 
 						//evento que se llama cuando se da click a cualquier boton
 									

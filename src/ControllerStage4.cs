@@ -43,38 +43,38 @@ public class ControllerStage4 : MonoBehaviour {
     }
 
     /// <summary>
-    /// One-based count of items brought on screen; x - 1 is the newest child.
+    /// One-based count of items brought on screen; countEnPantalla - 1 is the newest child.
     /// </summary>
-    int x = 1;
+    int countEnPantalla = 1;
     void moverLetraNumero()
     {
         // Once all children have come in, only rounds are generated, with no new item.
-        if (x > parentLetrasNumeros.transform.childCount)
+        if (countEnPantalla > parentLetrasNumeros.transform.childCount)
         {
             generarNewParty();
             return;
         }
 
-        for (int i = 0; i < x; i++)
+        for (int i = 0; i < countEnPantalla; i++)
         {           
             parentLetrasNumeros.transform.GetChild(i).SendMessage("moveInScreen");            
         }
 
         // Items renamed "_Off" are not played, so the next one follows after 2 seconds without a
         // sign.
-        if (parentLetrasNumeros.transform.GetChild(x - 1).name.Contains("Off"))
+        if (parentLetrasNumeros.transform.GetChild(countEnPantalla - 1).name.Contains("Off"))
         {
             Invoke("moverLetraNumero", 2);
         }
         else
         {
-            nameLetraNumeroActual = parentLetrasNumeros.transform.GetChild(x - 1).name;
+            nameLetraNumeroActual = parentLetrasNumeros.transform.GetChild(countEnPantalla - 1).name;
 
             Vector3 posicionPollitoLetrero = new Vector3(trianguloTargetPollitoLetrero.transform.position.x, trianguloTargetPollitoLetrero.transform.position.y - 1, trianguloTargetPollitoLetrero.transform.position.z);
             pollitoLetreroCreado = (GameObject)Instantiate(pollitoLetrero, posicionPollitoLetrero, Quaternion.identity);
             Invoke("generarNewParty", 0.5f);
         }        
-        x++;
+        countEnPantalla++;
     }
 
     // Update is called once per frame
